@@ -114,12 +114,10 @@ public class gamemanger : MonoBehaviour {
             // the best two-level score.
             if (allin)              //如果没有下棋的地方
             {
-                int ma = 0;
+                int ma = -888888;
                 int ei = 0;
                 for (int i0 = 0; i0 < 9; i0++)
                 {
-                    // ma starts at 0, so when no board scores above 0 the computer falls back to
-                    // board 0.
                     if (ma < bestAIg(i0, 1) && smallmap[i0 / 3, i0 % 3, 9] == 0)
                     {
                         ma = bestAIg(i0, 1);
@@ -180,7 +178,8 @@ public class gamemanger : MonoBehaviour {
     }
 
     /// <summary>
-    /// Returns 1 for an x line, 512 for an o line, 8 for a line of three 2-products, 0 otherwise.
+    /// Returns 1 for an x line, 512 for an o line, 8 for a line of three 2-products, 2 for a full
+    /// board with no line, 0 otherwise.
     /// </summary>
     private int end(int i)            //返回某个小棋盘输赢状态
     {
@@ -217,6 +216,11 @@ public class gamemanger : MonoBehaviour {
         {
             lost = now;
             
+        }
+        // A full board with no line is decided but won by nobody: no line test reads 2 as a win.
+        if (lost == 0 && smallmap[0, 0, i] * smallmap[0, 1, i] * smallmap[0, 2, i] * smallmap[1, 0, i] * smallmap[1, 1, i] * smallmap[1, 2, i] * smallmap[2, 0, i] * smallmap[2, 1, i] * smallmap[2, 2, i] != 0)
+        {
+            lost = 2;
         }
         return lost;
 
@@ -584,8 +588,7 @@ public class gamemanger : MonoBehaviour {
     }
 
     /// <summary>
-    /// The test uses bestAIg but the stored maximum uses morethanbestg, so ma and the comparison
-    /// differ in depth.
+    /// Weight 16 against the opponent's morethanbestg reply, the same score tested and stored.
     /// </summary>
     private int mmb()                               //三层算法
     {
@@ -596,7 +599,7 @@ public class gamemanger : MonoBehaviour {
         {
             for (int j = 0; j < 3; j++)
             {
-                if (16 * (pingfen(1, a, next)) - bestAIg(a - 1, 2) > ma)
+                if (16 * (pingfen(1, a, next)) - morethanbestg(a - 1, 2) > ma)
                 {
                     ma = 16 * (pingfen(1, a, next)) - morethanbestg(a-1,2);
                     chosePart = a;

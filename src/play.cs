@@ -41,6 +41,7 @@ public class play : MonoBehaviour {
 
     void OnMouseDown()    //鼠标按下
     {
+        if(canbedown)
         isdown = true;
     }
 
