@@ -55,7 +55,7 @@ public static class Host
             over = target;
             target?.SendMessage("OnMouseEnter");
         }
-        if (target == null) said.AppendLine($"nothing was {(click ? "clicked" : "hovered")}: no clickable {name} is shown");
+        if (target == null) said.AppendLine($"nothing was {(click ? "clicked" : "hovered")}: {name} is not shown here or takes no clicks");
         else if (click) target.SendMessage("OnMouseDown");
     }
 
