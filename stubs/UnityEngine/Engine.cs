@@ -15,7 +15,7 @@ namespace UnityEngine
 
         public static int scene { get; private set; } = -1;
 
-        public static double time { get; private set; }
+        static double time;
 
         static readonly List<(MonoBehaviour script, string method, double due)> invokes =
             new List<(MonoBehaviour, string, double)>();
