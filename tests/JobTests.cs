@@ -50,6 +50,9 @@ public class JobTests
 
     static string[] Shown => screen.Split('\n')[0].Split(' ').Skip(2).ToArray();
 
+    /// <summary>The shown lan and hong overlays, each named with its board's number.</summary>
+    static IEnumerable<string> Overlays => Shown.Where(name => name.StartsWith("lan") || name.StartsWith("hong"));
+
     static char At(int i, int j) => screen.Split('\n')[1 + i][j];
 
     static void AssertShown(params string[] names) => Assert.Subset(Shown.ToHashSet(), names.ToHashSet());
@@ -154,8 +157,7 @@ public class JobTests
         Menu();
         Click("playAI", "first", "choose1");
         Moves("06 10 05 46 43 73 77 14 16 44 26");
-        var decided = Shown.Where(name => name.StartsWith("lan") || name.StartsWith("hong"))
-            .Select(name => name.Last() - '0').ToList();
+        var decided = Overlays.Select(name => name.Last() - '0').ToList();
         var before = Cells('x');
         // (7,0) sends the computer to board 3, which it has won.
         Assert.Contains(3, decided);
@@ -263,8 +265,7 @@ public class JobTests
         Menu();
         Click("oneplay");
         Click(moves.ToArray());
-        var overlays = Shown.Where(name => name.StartsWith("lan") || name.StartsWith("hong"));
-        Assert.Equal((player == 'x' ? "lan" : "hong") + board, Assert.Single(overlays));
+        Assert.Equal((player == 'x' ? "lan" : "hong") + board, Assert.Single(Overlays));
     }
 
     [Theory]
