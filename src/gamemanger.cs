@@ -697,6 +697,8 @@ public class gamemanger : MonoBehaviour {
         {
             score -= 100;
         }
+        int before = flag;          // a line per already held is not won by this move
+        flag = 0;
 
         // Threats already present before the move are subtracted, so only new ones add to the
         // score.
@@ -748,9 +750,8 @@ public class gamemanger : MonoBehaviour {
         }
         score += (XXk(per, n)) * 10 ;
         
-        // flag may still carry a line from before the move, so an already won board also gets the
-        // bonus.
-        if (flag != 0)
+        // Only a line made by this move earns the bonus.
+        if (flag != 0 && before == 0)
         {
             score += 1000;
         }
