@@ -698,7 +698,6 @@ public class gamemanger : MonoBehaviour {
             score -= 100;
         }
         int before = flag;          // a line per already held is not won by this move
-        flag = 0;
 
         // Threats already present before the move are subtracted, so only new ones add to the
         // score.
