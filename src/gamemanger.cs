@@ -85,7 +85,7 @@ public class gamemanger : MonoBehaviour {
 
         //判断输赢和平局
         
-        if (fianlend(9) == 1)
+        if (finalend(9) == 1)
         {
             int n = PlayerPrefs.GetInt("loosenumber");
             n++;
@@ -93,7 +93,7 @@ public class gamemanger : MonoBehaviour {
             Instantiate(xwin, new Vector3 ( 0, 0, 0), Quaternion.identity);
             
         }
-        else if (fianlend(9) == 512)
+        else if (finalend(9) == 512)
         {
 
             int n = PlayerPrefs.GetInt("Winnumber");
@@ -230,7 +230,7 @@ public class gamemanger : MonoBehaviour {
     /// Same test as end but on the result board, where only 1 and 512 count; a line that includes
     /// drawn boards is ignored.
     /// </summary>
-    private int fianlend(int i)            //整体棋盘输赢 读取9这个棋盘
+    private int finalend(int i)            //整体棋盘输赢 读取9这个棋盘
     {
         int lost = 0;
         int now = 0;
