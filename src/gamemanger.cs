@@ -183,7 +183,7 @@ public class gamemanger : MonoBehaviour {
     /// </summary>
     private int end(int i)            //返回某个小棋盘输赢状态
     {
-        int lost = 0;
+        int result = 0;
         int now = 0;
         for (int j = 0; j < 3; j++)
         {
@@ -192,7 +192,7 @@ public class gamemanger : MonoBehaviour {
             // need three 8s.
             if (now == 1 || now == 8 || now == 512)
             {
-                lost = now;
+                result = now;
                 break;
             }
             else
@@ -200,7 +200,7 @@ public class gamemanger : MonoBehaviour {
                 now = smallmap[0, j, i] * smallmap[1, j, i] * smallmap[2, j, i];
                 if (now == 1 || now == 8 || now == 512)
                 {
-                    lost = now;
+                    result = now;
                     break;
                 }
           }
@@ -208,21 +208,21 @@ public class gamemanger : MonoBehaviour {
         now = smallmap[0, 0, i] * smallmap[1, 1, i] * smallmap[2, 2, i];
         if (now == 1 || now == 8 || now == 512)
         {
-            lost = now;
+            result = now;
             
         }
         now = smallmap[0, 2, i] * smallmap[1, 1, i] * smallmap[2, 0, i];
         if (now == 1 || now == 8 || now == 512)
         {
-            lost = now;
+            result = now;
             
         }
         // A full board with no line is decided but won by nobody: no line test reads 2 as a win.
-        if (lost == 0 && smallmap[0, 0, i] * smallmap[0, 1, i] * smallmap[0, 2, i] * smallmap[1, 0, i] * smallmap[1, 1, i] * smallmap[1, 2, i] * smallmap[2, 0, i] * smallmap[2, 1, i] * smallmap[2, 2, i] != 0)
+        if (result == 0 && smallmap[0, 0, i] * smallmap[0, 1, i] * smallmap[0, 2, i] * smallmap[1, 0, i] * smallmap[1, 1, i] * smallmap[1, 2, i] * smallmap[2, 0, i] * smallmap[2, 1, i] * smallmap[2, 2, i] != 0)
         {
-            lost = 2;
+            result = 2;
         }
-        return lost;
+        return result;
 
     }
 
@@ -232,14 +232,14 @@ public class gamemanger : MonoBehaviour {
     /// </summary>
     private int finalend(int i)            //整体棋盘输赢 读取9这个棋盘
     {
-        int lost = 0;
+        int result = 0;
         int now = 0;
         for (int j = 0; j < 3; j++)
         {
             now = smallmap[j, 0, i] * smallmap[j, 1, i] * smallmap[j, 2, i];
             if (now == 1 || now == 512)
             {
-                lost = now;
+                result = now;
                 break;
             }
             else
@@ -247,7 +247,7 @@ public class gamemanger : MonoBehaviour {
                 now = smallmap[0, j, i] * smallmap[1, j, i] * smallmap[2, j, i];
                 if (now == 1 || now == 512)
                 {
-                    lost = now;
+                    result = now;
                     break;
                 }
             }
@@ -256,16 +256,16 @@ public class gamemanger : MonoBehaviour {
         now = smallmap[0, 0, i] * smallmap[1, 1, i] * smallmap[2, 2, i];
         if (now == 1 || now == 512)
         {
-            lost = now;
+            result = now;
 
         }
         now = smallmap[0, 2, i] * smallmap[1, 1, i] * smallmap[2, 0, i];
         if (now == 1 || now == 512)
         {
-            lost = now;
+            result = now;
 
         }
-        return lost;
+        return result;
     }
 
     private void refinal()       //更新总棋盘 记录小棋盘输赢
@@ -616,42 +616,42 @@ public class gamemanger : MonoBehaviour {
     /// </summary>
     private int XXk(int per , int n)          //检查能在一步完成的情况 如果能 加分
     {
-        int row = 0;
-        int cores = 0;
-        int chose = 0;
+        int sum = 0;
+        int count = 0;
+        int product = 0;
         for(int i = 0; i < 3; i++)
         {
-            row = maps[0, i, n] + maps[1, i, n] + maps[2, i, n];
-            chose = maps[0, i, n] * maps[1, i, n] * maps[2, i, n];
-            if(row == per * 2 && chose == 0)
+            sum = maps[0, i, n] + maps[1, i, n] + maps[2, i, n];
+            product = maps[0, i, n] * maps[1, i, n] * maps[2, i, n];
+            if(sum == per * 2 && product == 0)
             {
-                cores++;
+                count++;
             }
 
-            row = maps[i, 0, n] + maps[i, 1, n] + maps[i, 2, n];
-            chose = maps[i, 0, n] * maps[i, 1, n] * maps[i, 2, n];
-            if (row == per * 2 && chose == 0)
+            sum = maps[i, 0, n] + maps[i, 1, n] + maps[i, 2, n];
+            product = maps[i, 0, n] * maps[i, 1, n] * maps[i, 2, n];
+            if (sum == per * 2 && product == 0)
             {
-                cores++;
+                count++;
             }
         }
 
-        row = maps[0, 0, n] + maps[1, 1, n] + maps[2, 2, n];
-        chose = maps[0, 0, n] * maps[1, 1, n] * maps[2, 2, n];
-        if (row == per * 2 && chose == 0)
+        sum = maps[0, 0, n] + maps[1, 1, n] + maps[2, 2, n];
+        product = maps[0, 0, n] * maps[1, 1, n] * maps[2, 2, n];
+        if (sum == per * 2 && product == 0)
         {
-            cores++;
+            count++;
         }
 
-        row = maps[0, 2, n] + maps[1, 1, n] + maps[2, 0, n];
-        chose = maps[0, 2, n] * maps[1, 1, n] * maps[2, 0, n];
-        if (row == per * 2 && chose == 0)
+        sum = maps[0, 2, n] + maps[1, 1, n] + maps[2, 0, n];
+        product = maps[0, 2, n] * maps[1, 1, n] * maps[2, 0, n];
+        if (sum == per * 2 && product == 0)
         {
-            cores++;
+            count++;
         }
 
 
-        return cores;
+        return count;
     }
 
     /// <summary>
@@ -664,33 +664,33 @@ public class gamemanger : MonoBehaviour {
         int j;
         int score = 0;              //总分
         int flag = 0;               //标志某一方是否获胜
-        int chose = 0;              //相乘
+        int product = 0;            //相乘
         // A full line of per multiplies to per cubed, 1 for player 1 and 8 for player 2.
-        int qps = per * per * per;  //获胜时的值
+        int winProduct = per * per * per;  //获胜时的值
 
         for (int row = 0; row < 3; row++)                   //横行纵行加分与减分
         {
-            chose = maps[0, row, n] * maps[1, row, n] * maps[2, row, n];
-            if (chose == qps)
+            product = maps[0, row, n] * maps[1, row, n] * maps[2, row, n];
+            if (product == winProduct)
             {
-                flag = chose;
+                flag = product;
             }
 
-            chose = maps[row, 0, n] * maps[row, 1, n] * maps[row, 2, n];
-            if (chose == qps)
+            product = maps[row, 0, n] * maps[row, 1, n] * maps[row, 2, n];
+            if (product == winProduct)
             {
-                flag = chose;
+                flag = product;
             }
         }
-        chose = maps[0, 0, n] * maps[1, 1, n] * maps[2, 2, n];
-        if (chose == qps)
+        product = maps[0, 0, n] * maps[1, 1, n] * maps[2, 2, n];
+        if (product == winProduct)
         {
-            flag = chose;
+            flag = product;
         }
-        chose = maps[0, 2, n] * maps[1, 1, n] * maps[2, 0, n];
-        if (chose == qps)
+        product = maps[0, 2, n] * maps[1, 1, n] * maps[2, 0, n];
+        if (product == winProduct)
         {
-            flag = chose;
+            flag = product;
         }
 
         if (flag != 0)
@@ -725,27 +725,27 @@ public class gamemanger : MonoBehaviour {
 
         for (int row = 0; row < 3; row++)               //横行纵行加分与减分
         {
-            chose = maps[0, row, n] * maps[1, row, n] * maps[2, row, n];
-            if (chose == qps)
+            product = maps[0, row, n] * maps[1, row, n] * maps[2, row, n];
+            if (product == winProduct)
             {
-                flag = chose;
+                flag = product;
             }
 
-            chose = maps[row, 0, n] * maps[row, 1, n] * maps[row, 2, n];
-            if (chose == qps)
+            product = maps[row, 0, n] * maps[row, 1, n] * maps[row, 2, n];
+            if (product == winProduct)
             {
-                flag = chose;
+                flag = product;
             }
         }
-        chose = maps[0, 0, n] * maps[1, 1, n] * maps[2, 2, n];
-        if (chose == qps)
+        product = maps[0, 0, n] * maps[1, 1, n] * maps[2, 2, n];
+        if (product == winProduct)
         {
-            flag = chose;
+            flag = product;
         }
-        chose = maps[0, 2, n] * maps[1, 1, n] * maps[2, 0, n];
-        if (chose == qps)
+        product = maps[0, 2, n] * maps[1, 1, n] * maps[2, 0, n];
+        if (product == winProduct)
         {
-            flag = chose;
+            flag = product;
         }
         score += (XXk(per, n)) * 10 ;
         
