@@ -20,7 +20,6 @@ public class canshu : MonoBehaviour {
     /// </summary>
     void Awake() {
 
-        Winnumber = 0;
         if (!PlayerPrefs.HasKey("Winnumber") || iszero) {
 
             PlayerPrefs.SetInt("Winnumber", 0);

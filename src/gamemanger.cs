@@ -87,25 +87,19 @@ public class gamemanger : MonoBehaviour {
         
         if (finalend(9) == 1)
         {
-            int n = PlayerPrefs.GetInt("loosenumber");
-            n++;
-            PlayerPrefs.SetInt("loosenumber", n);
+            PlayerPrefs.SetInt("loosenumber", PlayerPrefs.GetInt("loosenumber") + 1);
             Instantiate(xwin, new Vector3 ( 0, 0, 0), Quaternion.identity);
             
         }
         else if (finalend(9) == 512)
         {
 
-            int n = PlayerPrefs.GetInt("Winnumber");
-            n++;
-            PlayerPrefs.SetInt("Winnumber", n);
+            PlayerPrefs.SetInt("Winnumber", PlayerPrefs.GetInt("Winnumber") + 1);
             Instantiate(owin, new Vector3(0, 0, 0), Quaternion.identity);
         }
         else if (smallmap[0, 0, 9] * smallmap[0, 1, 9] * smallmap[0, 2, 9] * smallmap[1, 0, 9] * smallmap[1, 1, 9] * smallmap[1, 2, 9] * smallmap[2, 0, 9] * smallmap[2, 1, 9] * smallmap[2, 2, 9] != 0)
         {
-            int n = PlayerPrefs.GetInt("pingnumber");
-            n++;
-            PlayerPrefs.SetInt("pingnumber", n);
+            PlayerPrefs.SetInt("pingnumber", PlayerPrefs.GetInt("pingnumber") + 1);
             Instantiate(ping, new Vector3(0, 0, 0), Quaternion.identity);
         }
         else if (withAI && turnAI)         //如果开启人机模式且轮到AI下棋
@@ -518,7 +512,6 @@ public class gamemanger : MonoBehaviour {
     {
         int ma = -888888;
         int a = 1;
-        int chosePart = 1;
         int b = 1;
         if (per == 1)
         {
@@ -531,7 +524,6 @@ public class gamemanger : MonoBehaviour {
                 if (4*(pingfen(per, a, n)) - BeterAIg(a - 1, b) > ma)
                 {
                     ma = 4 * (pingfen(per, a, n)) - BeterAIg(a - 1, b);
-                    chosePart = a;
                 }
                 a++;
             }
@@ -710,7 +702,7 @@ public class gamemanger : MonoBehaviour {
         {
             maps[i, j, n] = per;
         }
-        else if (maps[i, j, n] != 0)
+        else
         {
             // An occupied cell returns early, before maps is changed, so nothing needs restoring.
             return -9999999;
@@ -776,7 +768,6 @@ public class gamemanger : MonoBehaviour {
     {
         int a = 0;
         int n = 0;
-        bool daju = false;
 
         for (int i = 0; i < 3; i++)
         {
@@ -809,12 +800,7 @@ public class gamemanger : MonoBehaviour {
 
         }
 
-        if(a != 0)
-        {
-            daju = true;
-        }
-
-        return daju;
+        return a != 0;
     }
 
     private int Ais(int per, int n)          //寻找AI最高的给分
@@ -835,23 +821,20 @@ public class gamemanger : MonoBehaviour {
     }
 
     /// <summary>
-    /// Returns the highest score on board n; chosepart is computed but not returned.
+    /// Returns the highest score on board n.
     /// </summary>
     private int Aig(int per , int n)         //返回最高分
     {
         int high = -99999999;
-        int chosepart = 0;
         int i;
         for (i = 1; i < 10; i++)
         {
             if (pingfen(per, i, n) > high)
             {
-                chosepart = i;
                 high = pingfen(per, i, n);
                 
             }
         }
-        chosepart--;
         return high;
     }
 
