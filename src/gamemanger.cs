@@ -88,19 +88,19 @@ public class gamemanger : MonoBehaviour {
         if (finalend(9) == 1)
         {
             PlayerPrefs.SetInt("loosenumber", PlayerPrefs.GetInt("loosenumber") + 1);
-            Instantiate(xwin, new Vector3 ( 0, 0, 0), Quaternion.identity);
+            Instantiate(xwin, Vector3.zero, Quaternion.identity);
             
         }
         else if (finalend(9) == 512)
         {
 
             PlayerPrefs.SetInt("Winnumber", PlayerPrefs.GetInt("Winnumber") + 1);
-            Instantiate(owin, new Vector3(0, 0, 0), Quaternion.identity);
+            Instantiate(owin, Vector3.zero, Quaternion.identity);
         }
         else if (smallmap[0, 0, 9] * smallmap[0, 1, 9] * smallmap[0, 2, 9] * smallmap[1, 0, 9] * smallmap[1, 1, 9] * smallmap[1, 2, 9] * smallmap[2, 0, 9] * smallmap[2, 1, 9] * smallmap[2, 2, 9] != 0)
         {
             PlayerPrefs.SetInt("pingnumber", PlayerPrefs.GetInt("pingnumber") + 1);
-            Instantiate(ping, new Vector3(0, 0, 0), Quaternion.identity);
+            Instantiate(ping, Vector3.zero, Quaternion.identity);
         }
         else if (withAI && turnAI)         //如果开启人机模式且轮到AI下棋
         {
